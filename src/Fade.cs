@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Fade direction values.
+/// </summary>
+[System.Serializable]
+public enum Fade {
+	In,
+	Out
+}
