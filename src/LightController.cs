@@ -27,7 +27,7 @@ public class LightController : MonoBehaviour
 			StartCoroutine(LightChange(roomLights[i].GetComponent<Light>(), 0, fullBright[i]));
 	}
 	
-	void LightOff ()
+	public void LightOff ()
 	{
 		for(int i = 0; i < roomLights.Length; i++)
 			StartCoroutine(LightChange(roomLights[i].GetComponent<Light>(), fullBright[i], 0));

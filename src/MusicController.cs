@@ -26,7 +26,7 @@ public class MusicController : MonoBehaviour {
 	/// Several rooms share a clip. An unknown name leaves newRoom unchanged, so the next fade-in
 	/// replays the previous clip.
 	/// </summary>
-	void NewRoom (string num)
+	public void NewRoom (string num)
 	{		
 		if(num == "21_Room")
 			newRoom = music01;
@@ -50,21 +50,21 @@ public class MusicController : MonoBehaviour {
 	/// <summary>
 	/// Music fades out while lift sound rises from 0.2 to 0.8 over 2 s. OpenRoom does the reverse.
 	/// </summary>
-	void CloseRoom (float fadeTime)
+	public void CloseRoom (float fadeTime)
 	{
 		StartCoroutine(FadeAudio(fadeTime, Fade.Out));
 		StartCoroutine(FadeSfx(Fade.In, 0.2f, 0.8f, 2));
 			
 	}
 	
-	void OpenRoom (float fadeTime)
+	public void OpenRoom (float fadeTime)
 	{
 
 		StartCoroutine(FadeAudio(fadeTime, Fade.In));
 		StartCoroutine(FadeSfx(Fade.Out, 0.2f, 0.8f, 2));
 	}
 	
-	void CutMusic ()
+	public void CutMusic ()
 	{
 		GetComponent<AudioSource>().Stop();	
 	}
@@ -94,7 +94,7 @@ public class MusicController : MonoBehaviour {
 		}	
 	}
 	
-	IEnumerator FadeSfx (Fade fadeType, float low, float high, float timer)
+	public IEnumerator FadeSfx (Fade fadeType, float low, float high, float timer)
 	{
 		float start = fadeType == Fade.In ? low : high;
 		float end = fadeType == Fade.In ? high : low;

@@ -15,7 +15,7 @@ public class PatientControl : MonoBehaviour {
 	/// Each pose sets its bool, clears the previous pose's bool and places the patient at a fixed
 	/// world position and rotation.
 	/// </summary>
-	void Hanging()
+	public void Hanging()
 	{
 		animator.SetBool("Hanging", true);
 		transform.position = new Vector3(0.6f, 1.08f, -2.6f);
@@ -27,7 +27,7 @@ public class PatientControl : MonoBehaviour {
 		transform.rotation = quat;	
 	}
 	
-	void Crying()
+	public void Crying()
 	{
 		animator.SetBool("Hanging", false);
 		animator.SetBool("Crying", true);
@@ -39,7 +39,7 @@ public class PatientControl : MonoBehaviour {
 		transform.rotation = quat;	
 	}
 	
-	void Spider()
+	public void Spider()
 	{
 		animator.SetBool("Crying", false);
 		animator.SetBool("Spider", true);
@@ -50,7 +50,7 @@ public class PatientControl : MonoBehaviour {
 		transform.rotation = quat;	
 	}
 	
-	void Agro(){
+	public void Agro(){
 		animator.SetBool ("Spider", false); 
 		animator.SetBool ("Agro", true); 
 		transform.position = new Vector3 (0, 0, -1.3f); 
@@ -60,7 +60,7 @@ public class PatientControl : MonoBehaviour {
 		transform.rotation = quat;	
 	}
 	
-	void Hospital()
+	public void Hospital()
 	{
 		// Clears every other pose except Crying, so this works whichever pose came before.
 		animator.SetBool("Hanging", false);
