@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -8,10 +9,16 @@ using UnityEngine;
 /// </summary>
 public static partial class Levels
 {
+	// The objects of the level being built, by name, inactive ones too.
+	static readonly Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
+
 	public static void Build(int level)
 	{
+		made.Clear();
 		if (level == 0)
 			Menu();
+		else if (level == 1)
+			EpisodeOne();
 	}
 
 	static Vector3 V(float x, float y, float z) => new Vector3(x, y, z);
@@ -21,6 +28,7 @@ public static partial class Levels
 		bool collider = false, bool active = true, float size = 0.5f)
 	{
 		GameObject go = new GameObject(name);
+		made[name] = go;
 		if (!active)
 			go.SetActive(false);
 		if (tag != null)
@@ -50,6 +58,23 @@ public static partial class Levels
 				f.SetValue(c, new Material(f.Name));
 		}
 		return c;
+	}
+
+	/// <summary>Points each empty public GameObject field at the object named after the field.</summary>
+	static T Link<T>(T c) where T : Component
+	{
+		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+			if (f.FieldType == typeof(GameObject) && f.GetValue(c) == null && made.TryGetValue(f.Name, out GameObject go))
+				f.SetValue(c, go);
+		return c;
+	}
+
+	/// <summary>An AudioSource whose clip is a placeholder named after its object.</summary>
+	static AudioSource Sound(GameObject go)
+	{
+		AudioSource source = go.GetComponent<AudioSource>() ?? go.AddComponent<AudioSource>();
+		source.clip = new AudioClip(go.name);
+		return source;
 	}
 
 	static void Menu()
