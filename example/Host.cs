@@ -59,10 +59,10 @@ public static class Host
 		head.transform.rotation = Quaternion.LookRotation(direction);
 	}
 
-	/// <summary>One line on the object NAME, active or not.</summary>
+	/// <summary>One line on the object NAME, active or not (an active one first).</summary>
 	public static string Show(string name)
 	{
-		GameObject go = Engine.Objects.FirstOrDefault(o => o.name == name);
+		GameObject go = Engine.Objects.Where(o => o.name == name).OrderBy(o => !o.activeInHierarchy).FirstOrDefault();
 		if (go == null)
 			return name + " not found";
 		string s = name + " active=" + go.activeInHierarchy + " pos=" + go.transform.position;

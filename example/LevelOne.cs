@@ -48,7 +48,7 @@ public static partial class Levels
 		Make("womanCam", Ring(11), "womanCam", collider: true, active: false);
 
 		// The rest of the room.
-		Sound(Make("musicPlayer", V(0, 2, 0)));
+		Sound(Make("musicPlayer", V(0, 2, 0))).loop = true;
 		Sound(Make("creak", V(2.9f, 1, 4)));
 		Sound(Make("eye", V(1.5f, 0.05f, 0.5f)));
 		Make("smoke", V(-5.1f, 0.9f, 1.5f)).AddComponent<ParticleSystem>();

@@ -19,6 +19,8 @@ public static partial class Levels
 			Menu();
 		else if (level == 1)
 			EpisodeOne();
+		else if (level == 2)
+			EpisodeTwo();
 	}
 
 	static Vector3 V(float x, float y, float z) => new Vector3(x, y, z);
