@@ -10,6 +10,7 @@ using Xunit;
 public class Play
 {
 	readonly StringWriter output = new StringWriter();
+	int mark;
 
 	public Play()
 	{
@@ -22,13 +23,14 @@ public class Play
 		Engine.LoadLevel(0);
 	}
 
-	/// <summary>Runs the commands; returns what they printed.</summary>
+	/// <summary>Runs the commands; returns what was printed since the last call.</summary>
 	public string Do(params string[] commands)
 	{
-		int start = output.GetStringBuilder().Length;
 		foreach (string command in commands)
 			Host.Command(command);
-		return output.ToString().Substring(start);
+		string printed = output.ToString().Substring(mark);
+		mark += printed.Length;
+		return printed;
 	}
 
 	public string Show(string name) => Host.Show(name);
