@@ -24,7 +24,7 @@ public class LTDescr
 	internal LeanTweenType ease;
 	internal Func<Action<float>> begin;
 	Action<float> apply;
-	float elapsed;
+	double elapsed;
 
 	public LTDescr setDelay(float delay)
 	{
@@ -45,7 +45,7 @@ public class LTDescr
 		if (elapsed < delay)
 			return false;
 		apply ??= begin();
-		float t = time <= 0 ? 1 : Math.Min(1, (elapsed - delay) / time);
+		float t = time <= 0 ? 1 : (float)Math.Min(1, (elapsed - delay) / time);
 		apply(Ease(ease, t));
 		return t >= 1;
 	}

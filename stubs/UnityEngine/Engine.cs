@@ -25,7 +25,7 @@ namespace UnityEngine
 		public static TextWriter Out = Console.Out;
 		/// <summary>Builds level n into the emptied scene; set by the start program.</summary>
 		public static Action<int> LevelBuilder;
-		/// <summary>Runs once a frame after the coroutines (the tween library steps here).</summary>
+		/// <summary>Runs once a frame after the Updates, before the coroutines (the tween library steps here).</summary>
 		public static event Action Stepped;
 		/// <summary>Runs when a level load empties the scene.</summary>
 		public static event Action Unloaded;
@@ -53,11 +53,11 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in behaviours.ToArray())
 				if (Live(mb) && mb.started)
 					Call(mb, "Update");
+			Stepped?.Invoke();
 			foreach (Coroutine co in coroutines.ToArray())
 				if (!co.done && !co.owner.destroyed && frame >= co.resumeFrame && time + 1e-6 >= co.resumeTime)
 					Step(co);
 			coroutines.RemoveAll(co => co.done);
-			Stepped?.Invoke();
 			foreach (MonoBehaviour mb in behaviours.ToArray())
 				if (Live(mb) && mb.started)
 					Call(mb, "OnGUI");
