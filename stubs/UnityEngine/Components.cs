@@ -69,7 +69,6 @@ namespace UnityEngine
 		internal readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
 		public void SetBool(string name, bool value) => bools[name] = value;
-		public bool GetBool(string name) => bools.TryGetValue(name, out bool value) && value;
 		/// <summary>The names of the bools that are true, in the order they were first set.</summary>
 		public IEnumerable<string> TrueBools => bools.Where(b => b.Value).Select(b => b.Key);
 	}

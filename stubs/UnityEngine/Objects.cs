@@ -18,8 +18,6 @@ namespace UnityEngine
 		{
 			if (obj is Component c && c.gameObject != null)
 				c.gameObject.RemoveComponent(c);
-			else if (obj is GameObject go)
-				go.DestroyAll();
 		}
 
 		public override string ToString() => name;
@@ -169,8 +167,6 @@ namespace UnityEngine
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public Component GetComponent(string type) => gameObject.GetComponent(type);
 		public Component GetComponentInChildren(Type type) => gameObject.GetComponentInChildren(type);
-		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
-		public void SendMessage(string methodName, object value) => gameObject.SendMessage(methodName, value);
 	}
 
 	public class Behaviour : Component
