@@ -30,6 +30,9 @@ public class Play
 			Host.Command(command);
 		string printed = output.ToString().Substring(mark);
 		mark += printed.Length;
+		// A script that throws, or a message nobody receives, is reported and play goes on; here it fails.
+		Assert.DoesNotContain("error in ", printed);
+		Assert.DoesNotContain("no receiver: ", printed);
 		return printed;
 	}
 
