@@ -169,8 +169,7 @@ public class RoomSix : MonoBehaviour {
 			i += step * Time.deltaTime;
 			//Lerp from 1 down to 0
 			neverSleep.GetComponent<AudioSource>().volume = Mathf.Lerp(1, 0, i);
-			// Fades the music as well, so its volume stays at or near zero until something sets it
-			// again.
+			// Fades the music as well; its volume is set back to 1 for the reveal.
 			GetComponent<AudioSource>().volume = Mathf.Lerp(1, 0, i);
 			yield return null;
 		}
@@ -178,6 +177,7 @@ public class RoomSix : MonoBehaviour {
 		neverSleep.GetComponent<AudioSource>().Stop();
 		//Stop music
 		GetComponent<AudioSource>().Stop();
+		GetComponent<AudioSource>().volume = 1;
 		//Change TV
 		cctvScreen.GetComponent<Renderer>().material.mainTexture = noGhostTv;
 		//Wait for down

@@ -156,7 +156,10 @@ public class RoomsTests
 		Assert.Contains("active=True", play.Show("toyBlockFinish"));
 		Assert.Contains("sound sfxWhisper", play.Do("look TV", "wait 0.5"));
 		Assert.Contains("active=True", play.Show("neverSleep"));
-		Assert.Contains("sound sfxReveal", play.Do("look neverSleep", "wait 1.5"));
+		string reveal = play.Do("look neverSleep", "wait 1.5");
+		Assert.Contains("sound sfxReveal", reveal);
+		// The fade-out leaves the room's source at 0; the reveal is heard at full volume.
+		Assert.DoesNotContain("sfxReveal volume=", reveal);
 		Assert.Contains("playing=False", play.Show("neverSleep"));
 		Assert.Contains("texture=noGhostTv", play.Show("CCTVScreenImage"));
 		Assert.Contains("baseOn", play.Show("Button1"));

@@ -107,11 +107,14 @@ namespace UnityEngine
 		}
 
 		public void Stop() => playing = false;
-		public void PlayOneShot(AudioClip clip, float volumeScale) => Sound(clip);
+		// A one-shot is heard at its scale times the source's volume.
+		public void PlayOneShot(AudioClip clip, float volumeScale) => Sound(clip, volumeScale * volume);
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => Sound(clip);
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) => Sound(clip);
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) => Sound(clip, volume);
 
-		static void Sound(AudioClip clip) => Engine.Print("sound " + clip?.name);
+		// A sound heard at other than full volume prints its volume too.
+		static void Sound(AudioClip clip, float volume = 1) =>
+			Engine.Print("sound " + clip?.name + (volume == 1 ? "" : " volume=" + volume.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)));
 	}
 }
 
