@@ -31,6 +31,8 @@ public class TorchControl : MonoBehaviour {
 	public bool torchEnabled = false;
 	public bool torchStrobe = false;
 	public bool gameOver = false;
+	private bool draining = false;
+	private bool charging = false;
 
 	// Use this for initialization
 	public virtual void Start() {
@@ -82,7 +84,8 @@ public class TorchControl : MonoBehaviour {
 		if(torch.enabled && batteryLife > 0)
 		{
 			//Start drain
-			StartCoroutine(DrainBattery());
+			if(!draining)
+				StartCoroutine(DrainBattery());
 			//Hi battery
 			if(batteryLife >= 20)
 			{
@@ -99,7 +102,7 @@ public class TorchControl : MonoBehaviour {
 			}
 		}
 		//Check recharge
-		if(!torch.enabled)
+		if(!torch.enabled && !charging)
 			StartCoroutine(Recharge());
 
 		//Dead? Call flicker behaviour
@@ -125,29 +128,30 @@ public class TorchControl : MonoBehaviour {
 	//Battery drain
 	public virtual IEnumerator DrainBattery()
 	{
+			draining = true;
 			//Main
 			while(torch.enabled == true && batteryLife > 0.0f)
 			{
 				//Drain battery
 				batteryLife -= batteryDrain * Time.deltaTime;
-			// A new coroutine starts every frame the torch is on, so drain adds up with each
-			// running copy.
 			yield return null;
 			}
+			draining = false;
 			//Turn off
 			torch.enabled = false; 
 	}
 	//Charge battery
 	public virtual IEnumerator Recharge()
 	{
+			charging = true;
 			//Main
 			while(torch.enabled == false && batteryLife < 100.0f)
 			{
 				//Charge battery
 				batteryLife += batteryCharge * Time.deltaTime;
-			// Like the drain, this is started every frame the torch is off.
 			yield return null;
 			}
+			charging = false;
 	}
 	//Malfunction
 	public virtual IEnumerator Malfunction()

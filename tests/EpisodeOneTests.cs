@@ -43,21 +43,23 @@ public class EpisodeOneTests
 		Flicker flicker = Play.Find("torchObject").GetComponent<Flicker>();
 		List<string> steps = new List<string>();
 		bool flickered = false;
-		for (int i = 0, after = 0; i < 30 * 40 && after < 10; i++)
+		int seconds = 0;
+		// At 0.025 a second a full battery lasts 4000 s: a gauge step each 800 s.
+		for (; seconds < 4100 && play.Show("torchObject").Contains("light=on"); seconds += 10)
 		{
-			if (play.Show("torchObject").Contains("light=off"))
-				after++;
-			play.Do("wait 0.03");
+			play.Do("wait 10");
 			string texture = play.Show("torchGuiObject").Split(' ').First(w => w.StartsWith("texture="));
 			if (steps.LastOrDefault() != texture)
 				steps.Add(texture);
-			flickered |= flicker.enabled && steps.Last() == "texture=t1";
+			flickered |= flicker.enabled && texture == "texture=t1";
 		}
-		// The recharge starts in the Update that hands the empty battery to the gauge, so t0 does not show.
+		Assert.InRange(seconds, 4000, 4010);
 		Assert.Equal(new[] { "t5", "t4", "t3", "t2", "t1" }, steps.Select(s => s.Substring(8)));
 		Assert.True(flickered);
-		Assert.Contains("light=off", play.Show("torchObject"));
-		play.Do("wait 10");
+		// At 0.15 a second the battery is back over 80 after about 533 s.
+		play.Do("wait 520");
+		Assert.Contains("texture=t4", play.Show("torchGuiObject"));
+		play.Do("wait 20");
 		Assert.Contains("texture=t5", play.Show("torchGuiObject"));
 	}
 
