@@ -165,10 +165,13 @@ public class TorchControl : MonoBehaviour {
 		// Intensity is taken once from Time.time, a quarter-second cosine period, then held for
 		// half a second before cut-off.
 		yield return new WaitForSeconds(0.5f);
-		//Cut torch off
-		torch.enabled = false;
-		//Set state
-		torchDead = false;
+		//Cut torch off, once: a call started later does nothing once the state is cleared
+		if(torchDead)
+		{
+			torch.enabled = false;
+			//Set state
+			torchDead = false;
+		}
 	}
 	/// <summary>
 	/// Empty placeholder.
