@@ -1042,7 +1042,6 @@ public class Lift_Control : MonoBehaviour {
 			currentRoom = newRoom;
 		}
 		else {
-			newRoom.SendMessage ("LightOn");
 			LeanTween.moveX(doorLeft, -1.47f, 2);
 			LeanTween.moveX(doorRight, 1.47f, 2);
 			
@@ -1055,7 +1054,7 @@ public class Lift_Control : MonoBehaviour {
 			}
 			else musicController.OpenRoom (2);
 
-			AudioSource.PlayClipAtPoint (sfxLiftDoorClosing, new Vector3 (0, 1, 0));
+			AudioSource.PlayClipAtPoint (sfxLiftDoorOpen, new Vector3 (0, 1, 0));
 			currentRoom = newRoom;
 			CurrentRoomButton (currentRoom);
 			
