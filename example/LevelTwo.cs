@@ -29,7 +29,8 @@ public static partial class Levels
 			GameObject button = Make("Button" + i, V(1.08f, 1.12f + i / 3 * 0.08f, -2.23f + i % 3 * 0.08f), "button" + i, panel, true, size: 0.04f);
 			Renderer r = button.AddComponent<Renderer>();
 			MaterialSwitch materials = Add<MaterialSwitch>(button);
-			r.materials = new[] { materials.buttonOff, materials.baseOff };
+			// Button 8 is a key, with one slot; the others have the button and its base.
+			r.materials = i == 8 ? new[] { materials.buttonOff } : new[] { materials.buttonOff, materials.baseOff };
 		}
 		Make("Backplate", V(1.25f, 1.2f, -2.15f), "backplate", panel, true, size: 0.3f).GetComponent<Collider>().enabled = false;
 		LiftPanel liftPanel = Add<LiftPanel>(panel);

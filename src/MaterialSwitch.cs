@@ -75,6 +75,6 @@ public class MaterialSwitch : MonoBehaviour {
 	void KeyOff()
 	{
 		newMats = new Material[1] {buttonOff};
-		GetComponent<Renderer>().materials = mats;
+		GetComponent<Renderer>().materials = newMats;
 	}
 }
