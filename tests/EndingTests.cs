@@ -13,7 +13,7 @@ public class EndingTests
 		Assert.Contains("active=True", play.Show("floor8Key"));
 		Assert.Contains("active=False", play.Show("fpsKey"));
 		Assert.Contains("pos=(1.20,", play.Show("Lift_Buttons"));
-		play.Do("look none", "wait 0.3", "look Inventory", "wait 0.5");
+		Lift.Look(play, "Inventory", 0.5f);
 		Assert.Contains("pos=(0.10, 0.45,", play.Show("3"));
 		play.Do("look none", "wait 0.6", "look Lift_Buttons", "wait 0.1", "tap", "wait 0.7", "look Button8", "wait 0.1");
 		Assert.Contains("materials=buttonOn ", play.Show("Button8") + " ");
@@ -76,10 +76,10 @@ public class EndingTests
 		string[] stages = { "Crying", "Spider", "Agro" };
 		foreach (string stage in stages)
 		{
-			play.Do("look none", "wait 0.3", "look patient", "wait 4");
+			Lift.Look(play, "patient", 4f);
 			Assert.Contains("animator=" + stage, play.Show("patient"));
 		}
-		Assert.Contains("sound sfxBadEnd", play.Do("look none", "wait 0.3", "look patient", "wait 0.2"));
+		Assert.Contains("sound sfxBadEnd", Lift.Look(play, "patient"));
 		play.Do("wait 5.5");
 		Assert.Contains("texture=endingBadNoDocs", play.Show("GameGui"));
 		play.Do("wait 10");

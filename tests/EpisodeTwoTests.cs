@@ -90,7 +90,7 @@ public class EpisodeTwoTests
 		play.Do("wait 2");
 		Assert.Contains("active=False", play.Show("FPS_Match"));
 		Lift.Hold(play, "1");
-		play.Do("look none", "wait 0.3", "look Inventory", "wait 0.5");
+		Lift.Look(play, "Inventory", 0.5f);
 		Assert.Contains("pos=(0.30, 0.53,", play.Show("4"));
 		play.Do("look 4", "wait 0.2", "tap", "wait 0.5");
 		Assert.Contains("active=False", play.Show("FPS_Match"));

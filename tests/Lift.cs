@@ -26,13 +26,17 @@ public static class Lift
 		play.Do("look none", "wait 0.6", "look Lift_Buttons", "wait 0.1", "tap", "wait 0.7",
 			"look Button" + button, "wait 0.1", "tap", "wait " + wait);
 
+	/// <summary>Looks at something after looking away; returns what the wait after it printed.</summary>
+	public static string Look(Play play, string name, float wait = 0.2f) =>
+		play.Do("look none", "wait 0.3", "look " + name, "wait " + wait);
+
 	/// <summary>Looks at something after looking away, and taps.</summary>
 	public static string Take(Play play, string name) =>
-		play.Do("look none", "wait 0.3", "look " + name, "wait 0.2", "tap", "wait 0.5");
+		Look(play, name) + play.Do("tap", "wait 0.5");
 
 	/// <summary>Takes an inventory item into the hand.</summary>
 	public static string Hold(Play play, string item) =>
-		play.Do("look none", "wait 0.3", "look Inventory", "wait 0.5", "look " + item, "wait 0.2", "tap", "wait 0.5");
+		Look(play, "Inventory", 0.5f) + play.Do("look " + item, "wait 0.2", "tap", "wait 0.5");
 
 	public static Lift_Control Control => GameObject.Find("Main Camera").GetComponent<Lift_Control>();
 

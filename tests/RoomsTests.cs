@@ -11,7 +11,7 @@ public class RoomsTests
 		Lift.Take(play, "matchBox");
 		Lift.Press(play, 3, 22);
 		Lift.Hold(play, "1");
-		play.Do("look none", "wait 0.3", "look BusinessCard", "wait 0.2");
+		Lift.Look(play, "BusinessCard");
 		Assert.Contains("active=True", play.Show("inspectIcon"));
 		play.Do("tap", "wait 0.1");
 		Assert.Contains("active=True", play.Show("fpsBusinessCard"));
@@ -29,14 +29,14 @@ public class RoomsTests
 	{
 		Play play = Lift.Ride();
 		Lift.Press(play, 2);
-		Assert.DoesNotContain("sound ToyBox", play.Do("look none", "wait 0.3", "look trigger", "wait 0.5"));
+		Assert.DoesNotContain("sound ToyBox", Lift.Look(play, "trigger", 0.5f));
 		Assert.Contains("sound ToyBox", play.Do("look ToyBox", "wait 0.3", "look trigger", "wait 0.5"));
-		Assert.DoesNotContain("sound ToyBox", play.Do("look none", "wait 0.3", "look trigger", "wait 0.5"));
-		play.Do("look none", "wait 0.3", "look matchBox", "wait 0.2");
+		Assert.DoesNotContain("sound ToyBox", Lift.Look(play, "trigger", 0.5f));
+		Lift.Look(play, "matchBox");
 		Assert.Contains("active=True", play.Show("matchBoxIcon"));
 		Assert.Contains("sound sfxMatchBox", play.Do("tap", "wait 0.5"));
 		Assert.Contains("active=False", play.Show("matchBox"));
-		play.Do("look none", "wait 0.3", "look Inventory", "wait 0.5");
+		Lift.Look(play, "Inventory", 0.5f);
 		Assert.Contains("pos=(-0.30, 0.53,", play.Show("1"));
 	}
 
@@ -59,9 +59,9 @@ public class RoomsTests
 		float blood = Play.Find("blood").transform.position.y;
 		Assert.InRange(blood, -0.5f, 0.5f);
 		Assert.Contains("sound sfxBangMetal", play.Do("look trigger", "wait 0.5"));
-		play.Do("look none", "wait 0.3", "look ReadNews01", "wait 0.3");
+		Lift.Look(play, "ReadNews01", 0.3f);
 		Assert.Contains("text=\"Chemioxin Corp. trial starts today\"", play.Show("Subtitles"));
-		play.Do("look none", "wait 0.3", "look ReadNews02", "wait 0.3");
+		Lift.Look(play, "ReadNews02", 0.3f);
 		Assert.Contains("active=True", play.Show("Subtitles"));
 		Assert.Contains("text=\"Police investigate lawyer fall\"", play.Show("Subtitles"));
 		play.Do("look none", "wait 0.3");
@@ -70,13 +70,13 @@ public class RoomsTests
 		Assert.Contains("pos=(0.00, 0.53,", play.Show("blood"));
 
 		Lift.Press(play, 4);
-		play.Do("look none", "wait 0.3", "look documents", "wait 0.2");
+		Lift.Look(play, "documents");
 		Assert.Contains("active=True", play.Show("documentsIcon"));
 		Assert.Contains("sound sfxPaper", play.Do("tap", "wait 0.5"));
 		Assert.Contains("active=False", play.Show("documents"));
 		Assert.Contains("texture=businessCardDirt", play.Show("BusinessCard"));
 		Assert.Contains("texture=businessCardDirt", play.Show("fpsBusinessCard"));
-		play.Do("look none", "wait 0.3", "look Inventory", "wait 0.5");
+		Lift.Look(play, "Inventory", 0.5f);
 		Assert.Contains("pos=(-0.10, 0.53,", play.Show("2"));
 
 		Lift.Press(play, 3);
@@ -92,11 +92,11 @@ public class RoomsTests
 		Lift.Press(play, 2);
 		Lift.Hold(play, "2");
 		Assert.Contains("active=True", play.Show("fpsDocs"));
-		play.Do("look none", "wait 0.3", "look ToyBox", "wait 0.2");
+		Lift.Look(play, "ToyBox");
 		Assert.Contains("active=True", play.Show("ToyBoxIcon"));
 		Assert.Contains("sound sfxPaper", play.Do("tap", "wait 0.5"));
 		Assert.Contains("active=False", play.Show("fpsDocs"));
-		play.Do("look none", "wait 0.3", "look Inventory", "wait 0.5");
+		Lift.Look(play, "Inventory", 0.5f);
 		Assert.Contains("pos=(-0.10, 0.45,", play.Show("2"));
 	}
 
@@ -183,7 +183,7 @@ public class RoomsTests
 	{
 		Play play = Lift.ToRoomSeven(false);
 		Assert.Contains("intensity=0.00", play.Show("Lift light"));
-		play.Do("look none", "wait 0.3", "look HospitalWalk", "wait 0.2");
+		Lift.Look(play, "HospitalWalk");
 		Assert.Contains("active=True", play.Show("HospitalWalkIcon"));
 		Assert.Contains("sound footsteps", play.Do("tap", "wait 12"));
 		play.Do("wait 13");
