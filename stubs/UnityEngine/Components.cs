@@ -125,7 +125,3 @@ namespace UnityEngine.UI
 		public string text = "";
 	}
 }
-
-// Imported by three scripts of src/ and not used by them; a namespace needs a type to be seen.
-namespace Boo.Lang.Runtime { internal static class Empty { } }
-namespace UnityScript.Lang { internal static class Empty { } }
