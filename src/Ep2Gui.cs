@@ -35,7 +35,7 @@ public class Ep2Gui : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		playerCam = GameObject.FindGameObjectWithTag("MainCamera") as GameObject;
+		playerCam = GameObject.FindGameObjectWithTag("MainCamera");
 		GetComponent<Renderer>().material.mainTexture = intro01;
 		float alpha;
 		Color color = GetComponent<Renderer>().material.color;

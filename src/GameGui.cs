@@ -56,21 +56,21 @@ public class GameGui : MonoBehaviour
 			GetComponent<Renderer>().material.mainTexture = intro01;
 			LeanTween.alpha(gui_02, 1f, 3f);
 			// Fade out starts at 9 s, so after the 3 s fade in the card holds 6 s.
-			LeanTween.alpha(gui_02, 0, 3f).setDelay((float) 9);
+			LeanTween.alpha(gui_02, 0, 3f).setDelay(9);
 			fade01 = true;
 		}
 		if ( title02 && !fade02 )
 		{
 			GetComponent<Renderer>().material.mainTexture = intro02;
 			LeanTween.alpha(gui_02, 1f, 3f);
-			LeanTween.alpha(gui_02, 0, 3f).setDelay((float) 9);
+			LeanTween.alpha(gui_02, 0, 3f).setDelay(9);
 			fade02 = true;
 		}
 		if ( title03 && !fade03 )
 		{
 			GetComponent<Renderer>().material.mainTexture = intro03;
 			LeanTween.alpha(gui_02, 1f, 3f);
-			LeanTween.alpha(gui_02, 0, 3f).setDelay((float) 9);
+			LeanTween.alpha(gui_02, 0, 3f).setDelay(9);
 			fade03 = true;
 		}
 		if ( title04 && !fade04 )
@@ -84,7 +84,7 @@ public class GameGui : MonoBehaviour
 		{
 			GetComponent<Renderer>().material.mainTexture = theEnd;
 			LeanTween.alpha(gui_02, 1f, 3f);
-			LeanTween.alpha(gui_02, 0, 3f).setDelay((float) 6);
+			LeanTween.alpha(gui_02, 0, 3f).setDelay(6);
 			// EndTitles waits 12 s, which is the 3 s fade out beginning at 6 s plus another 3 s
 			// gap, before showing credits.
 			StartCoroutine(EndTitles());
@@ -103,7 +103,7 @@ public class GameGui : MonoBehaviour
 		yield return new WaitForSeconds(12);
 		GetComponent<Renderer>().material.mainTexture = credits;
 		LeanTween.alpha(gui_02, 1f, 3f);
-		LeanTween.alpha(gui_02, 0, 3f).setDelay((float) 6);
+		LeanTween.alpha(gui_02, 0, 3f).setDelay(6);
 	}
 	
 	public virtual void  Main()

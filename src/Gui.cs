@@ -25,27 +25,27 @@ public class Gui : MonoBehaviour
 		// Gauge steps: above 80 shows t5, 60–80 t4, 40–60 t3, 20–40 t2, 0–20 t1, zero or below t0.
 		// A value of exactly 80 shows t4.
 		if ( !(batteryLife <= 80) )
-			GetComponent<Renderer>().material.mainTexture = t5 as Texture;
+			GetComponent<Renderer>().material.mainTexture = t5;
 		else
 		{
 			if ( !(batteryLife <= 60) )
-				GetComponent<Renderer>().material.mainTexture = t4 as Texture;
+				GetComponent<Renderer>().material.mainTexture = t4;
 			else
 			{
 				if ( !(batteryLife <= 40) )
-					GetComponent<Renderer>().material.mainTexture = t3 as Texture;
+					GetComponent<Renderer>().material.mainTexture = t3;
 				else
 				{
 					if ( !(batteryLife <= 20) )
-						GetComponent<Renderer>().material.mainTexture = t2 as Texture;
+						GetComponent<Renderer>().material.mainTexture = t2;
 					else
 					{
 						if ( !(batteryLife <= 0) )
-							GetComponent<Renderer>().material.mainTexture = t1 as Texture;
+							GetComponent<Renderer>().material.mainTexture = t1;
 						else
 						{
 							if ( !(batteryLife > 0) )
-								GetComponent<Renderer>().material.mainTexture = t0 as Texture;
+								GetComponent<Renderer>().material.mainTexture = t0;
 						}
 					}
 				}
