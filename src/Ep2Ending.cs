@@ -61,10 +61,8 @@ public class Ep2Ending
       yield return new WaitForSeconds(5);
       // These locals hide the fields of the same names, so the fields are left unchanged by the
       // calm ending.
-      GameObject sfxRoom = null;
-      GameObject sfxLift = null;
-      sfxRoom = GameObject.Find ("SFX_Room1");
-      sfxLift = GameObject.Find ("LiftSFX");
+      GameObject sfxRoom = GameObject.Find ("SFX_Room1");
+      GameObject sfxLift = GameObject.Find ("LiftSFX");
       sfxRoom.GetComponent<AudioSource>().Stop ();
       sfxLift.GetComponent<AudioSource>().Stop ();
       kidAnimator.SetBool("GoodTurn", true);
@@ -132,7 +130,7 @@ public class Ep2Ending
       Color newColour = victimLift.GetComponent<Renderer>().material.color;
       newColour.a = colour;
       victimLift.GetComponent<Renderer>().material.color = newColour;
-      bool showGhost = new bool();
+      bool showGhost = false;
       // Runs repeat + 1 passes, so repeat 30 gives 31 shaft sweeps; passes 20 and 27 are the only
       // ones that place and show the ghost lift.
       for (int i = 1; i<=repeat + 1; i++)

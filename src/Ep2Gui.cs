@@ -37,11 +37,9 @@ public class Ep2Gui : MonoBehaviour
 	{
 		playerCam = GameObject.FindGameObjectWithTag("MainCamera");
 		GetComponent<Renderer>().material.mainTexture = intro01;
-		float alpha;
 		Color color = GetComponent<Renderer>().material.color;
-		color.a = ( alpha = 0 );
-		Color newColor;
-		GetComponent<Renderer>().material.color = ( newColor = color );
+		color.a = 0;
+		GetComponent<Renderer>().material.color = color;
 	}
 
 	/// <summary>
@@ -131,11 +129,9 @@ public class Ep2Gui : MonoBehaviour
 			else
 				GetComponent<Renderer>().material.mainTexture = endingBadNoDocs;
 		}
-		float alpha;
 		Color color = GetComponent<Renderer>().material.color;
-		color.a = ( alpha = 0 );
-		Color newColor;
-		GetComponent<Renderer>().material.color = ( newColor = color );
+		color.a = 0;
+		GetComponent<Renderer>().material.color = color;
 		LeanTween.alpha(gameObject, 1f, 2f);
 		// 8 s wait covers the 2 s fade in plus a 6 s hold.
 		yield return new WaitForSeconds(8);

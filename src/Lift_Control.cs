@@ -169,9 +169,8 @@ public class Lift_Control : MonoBehaviour {
 		businessCard = GameObject.Find ("BusinessCard");
 		fadeTo = GameObject.Find ("FadeTo");
 		
-		float a = 0;
 		Color tempColor = fadeTo.GetComponent<Renderer>().material.color;
-		tempColor.a = a;
+		tempColor.a = 0;
 		fadeTo.GetComponent<Renderer>().material.color = tempColor;
 		fadeTo.SetActive(false);
 		
@@ -853,9 +852,7 @@ public class Lift_Control : MonoBehaviour {
 	public IEnumerator Room3 () {
 		if (room3Visited == false) {
 			bool objectSpotted = false;
-			GameObject blood = null;
-			
-			blood = GameObject.FindGameObjectWithTag ("blood");
+			GameObject blood = GameObject.FindGameObjectWithTag ("blood");
 			businessCard.SetActive(true);
 			LeanTween.moveY (blood, 0.526f, 30);
 			if (currentRoom == room3) {
@@ -924,8 +921,7 @@ public class Lift_Control : MonoBehaviour {
 	/// fadeTo is turned off only after a fade to alpha 0, so a partial or full fade stays visible.
 	/// </summary>
 	public IEnumerator FadeTo (float alphaVal, float fadeTime) {
-		bool b = true;
-		if (fadeTo.activeInHierarchy != b) {
+		if (fadeTo.activeInHierarchy == false) {
 			fadeTo.SetActive(true);
 		}
 		LeanTween.alpha(fadeTo, alphaVal, fadeTime);
@@ -1068,12 +1064,11 @@ public class Lift_Control : MonoBehaviour {
 	/// Flickers for 1.5 s, then leaves the light at intensity 2.2 when true or dark (0) when false.
 	/// </summary>
 	public IEnumerator LiftLightMalfunction (bool @bool) {
-		bool c = true;
-		liftLight.SendMessage ("On", c);
+		liftLight.SendMessage ("On", true);
 		AudioSource.PlayClipAtPoint (sfxBrokenLight, new Vector3 (0, 2, -2));
 		yield return new WaitForSeconds (1.5f);
 		liftLight.SendMessage ("On", false);
-		if (@bool == c) {
+		if (@bool == true) {
 			liftLight.GetComponent<Light>().intensity = 2.2f;
 		}
 		if (@bool == false) {

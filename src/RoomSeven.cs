@@ -37,7 +37,7 @@ public class RoomSeven : MonoBehaviour {
 		
 		
 		// Starts the ghost fully transparent so the later alpha tweens reveal it.
-		int a = 0; Color aC = ghost.GetComponent<Renderer>().material.color; aC.a = a; ghost.GetComponent<Renderer>().material.color = aC;	
+		Color aC = ghost.GetComponent<Renderer>().material.color; aC.a = 0; ghost.GetComponent<Renderer>().material.color = aC;	
 		ghost.GetComponent<AudioSource>().clip = sfxWhisper; ghost.GetComponent<AudioSource>().Stop();
 		
 		
@@ -87,7 +87,7 @@ public class RoomSeven : MonoBehaviour {
 	{
 		// Restores full opacity after the first fade out left alpha at 0, so the ghost is visible
 		// at its second spot.
-		int a = 1; Color aC = ghost.GetComponent<Renderer>().material.color; aC.a = a; ghost.GetComponent<Renderer>().material.color = aC;	
+		Color aC = ghost.GetComponent<Renderer>().material.color; aC.a = 1; ghost.GetComponent<Renderer>().material.color = aC;	
 		
 		ghost.transform.position = new Vector3(4f, 0.82f, 11.58f);
 		Vector3 angles = new Vector3(90, 287, 0);
@@ -112,8 +112,7 @@ public class RoomSeven : MonoBehaviour {
 	
 	public virtual void LightsOut ()
 	{
-		LightController lightController = null;
-		lightController = (LightController)GetComponent("LightController");
+		LightController lightController = (LightController)GetComponent("LightController");
 		lightController.LightOff();
 		
 		// The whisper fades back in while the ghost is moved out of sight in the dark.
@@ -125,12 +124,11 @@ public class RoomSeven : MonoBehaviour {
 	
 	public virtual IEnumerator CheckForMatch ()
 	{
-		bool fpsMatchBool = true;
 		while (!matchActive)
 		{
 			// Polls once per frame until the match object becomes active, then hands off to
 			// MatchStarted only once.
-			if (fpsMatch.activeSelf == fpsMatchBool)
+			if (fpsMatch.activeSelf)
 			{
 				StartCoroutine(MatchStarted());
 				break;
@@ -184,8 +182,7 @@ public class RoomSeven : MonoBehaviour {
 	
 	public virtual IEnumerator LightMalfunction ()
 	{
-		GameObject corridorLight = null;
-		corridorLight = GameObject.Find("Light Hospital Corridor");
+		GameObject corridorLight = GameObject.Find("Light Hospital Corridor");
 	
 		corridorLight.SendMessage("On", true);
 		yield return new WaitForSeconds (1.5f);
