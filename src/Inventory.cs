@@ -31,7 +31,7 @@ public class Inventory : MonoBehaviour
 
 	private float waitTime = 0.25f;
 
-	private float moveAmount = 0.080000f;
+	private float moveAmount = 0.08f;
 
 	private Vector3 startPos1;
 
@@ -53,8 +53,8 @@ public class Inventory : MonoBehaviour
 	{
 		// Items sit collapsed at a quarter of their full x/z size (0.01 against 0.04). The y scale
 		// stays at 1.
-		smallScale = new Vector3(0.010000f, 1f, 0.010000f);
-		fullScale = new Vector3(0.040000f, 1f, 0.040000f);
+		smallScale = new Vector3(0.01f, 1f, 0.01f);
+		fullScale = new Vector3(0.04f, 1f, 0.04f);
 		// Rest positions are captured once, before any tween runs. All later moves are offsets
 		// from these.
 		startPos1 = item1.transform.position;
@@ -79,8 +79,8 @@ public class Inventory : MonoBehaviour
 		liftControl.AllowControl(false);
 		// Items rise 0.5 higher when the player's y is above 0.49. The value is kept so the Close
 		// and Remove methods lower items to the same height that Open raised them to.
-		if (!(player.transform.position.y <= 0.4900f))
-			standing = 0.500f;
+		if (!(player.transform.position.y <= 0.49f))
+			standing = 0.5f;
 		else
 			standing = 0.0f;
 		if (item1Available)
