@@ -42,9 +42,9 @@ public class FlickerFast : MonoBehaviour
 		}
 	}
 
-	public virtual void  On(bool @bool)
+	public virtual void  On(bool isOn)
 	{
-		on = @bool;
+		on = isOn;
 
 	}
 

@@ -1063,15 +1063,15 @@ public class Lift_Control : MonoBehaviour {
 	/// <summary>
 	/// Flickers for 1.5 s, then leaves the light at intensity 2.2 when true or dark (0) when false.
 	/// </summary>
-	public IEnumerator LiftLightMalfunction (bool @bool) {
+	public IEnumerator LiftLightMalfunction (bool lightOn) {
 		liftLight.SendMessage ("On", true);
 		AudioSource.PlayClipAtPoint (sfxBrokenLight, new Vector3 (0, 2, -2));
 		yield return new WaitForSeconds (1.5f);
 		liftLight.SendMessage ("On", false);
-		if (@bool == true) {
+		if (lightOn == true) {
 			liftLight.GetComponent<Light>().intensity = 2.2f;
 		}
-		if (@bool == false) {
+		if (lightOn == false) {
 			liftLight.GetComponent<Light>().intensity = 0;
 		}
 	}
@@ -1112,12 +1112,12 @@ public class Lift_Control : MonoBehaviour {
 		}
 	}
 	
-	public void MatchesInInventory (bool @bool) {
-		matchesInInventory = @bool;
+	public void MatchesInInventory (bool inInventory) {
+		matchesInInventory = inInventory;
 	}
 	
-	public void AllowWalk (bool @bool) {
-		allowWalk = @bool;
+	public void AllowWalk (bool allow) {
+		allowWalk = allow;
 	}
 	
 	public void MatchFalse () {
@@ -1134,12 +1134,12 @@ public class Lift_Control : MonoBehaviour {
 		else StartCoroutine (inventoryScript.CloseRemove ());
 	}
 	
-	public void OnInventoryItem (bool @bool) {
-		onInventoryItem = @bool;
+	public void OnInventoryItem (bool onItem) {
+		onInventoryItem = onItem;
 	}
 	
-	public void AllowControl (bool @bool) {
-		allowControl = @bool;
+	public void AllowControl (bool allow) {
+		allowControl = allow;
 	}
 	
 	public IEnumerator CloseInspect () {

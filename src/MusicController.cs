@@ -26,24 +26,24 @@ public class MusicController : MonoBehaviour {
 	/// Several rooms share a clip. An unknown name leaves newRoom unchanged, so the next fade-in
 	/// replays the previous clip.
 	/// </summary>
-	public void NewRoom (string num)
+	public void NewRoom (string roomName)
 	{		
-		if(num == "21_Room")
+		if(roomName == "21_Room")
 			newRoom = music01;
-		else if(num == "22_Room")
+		else if(roomName == "22_Room")
 			newRoom = music02;
-		else if(num == "23_Corridor")
+		else if(roomName == "23_Corridor")
 			newRoom = music03;
-		else if(num == "24_Apartment")
+		else if(roomName == "24_Apartment")
 			newRoom = music04;
-		else if(num == "25_Corridor" || num == "28_RoomDirt")
+		else if(roomName == "25_Corridor" || roomName == "28_RoomDirt")
 			newRoom = music05;
-		else if(num == "26_CCTV" || num == "room0")
+		else if(roomName == "26_CCTV" || roomName == "room0")
 			newRoom = music06;
-		else if(num == "27_HospitalRoom" || num == "25_Return")
+		else if(roomName == "27_HospitalRoom" || roomName == "25_Return")
 			newRoom = music07;
 		
-		else if(num == "HappyEnd")
+		else if(roomName == "HappyEnd")
 			newRoom = music08;
 	}
 	
