@@ -7,10 +7,6 @@ public class Inspect : MonoBehaviour
 	public GameObject icon;
 	public GameObject FPS_Object;
 	
-	public Inspect()
-	{
-	}
-
 	/// <summary>
 	/// Both objects start hidden; FPS_Object and icon must be assigned or Start throws.
 	/// </summary>
